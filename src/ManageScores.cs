@@ -19,32 +19,32 @@ public class ManageScores : MonoBehaviour {
 		DontDestroyOnLoad(this.gameObject);
 		// Keys are "1" to "14"; reportAchievement throws KeyNotFoundException for any other name.
 		achievements = new Dictionary<string, string> ();
-		achievements.Add ("1", "ACHIEVEMENT_ID_1");
-		achievements.Add ("2", "ACHIEVEMENT_ID_2");
-		achievements.Add ("3", "ACHIEVEMENT_ID_3");
-		achievements.Add ("4", "ACHIEVEMENT_ID_4");
-		achievements.Add ("5", "ACHIEVEMENT_ID_5");
-		achievements.Add ("6", "ACHIEVEMENT_ID_6");
-		achievements.Add ("7", "ACHIEVEMENT_ID_7");
-		achievements.Add ("8", "ACHIEVEMENT_ID_8");
-		achievements.Add ("9", "ACHIEVEMENT_ID_9");
-		achievements.Add ("10", "ACHIEVEMENT_ID_10");
-		achievements.Add ("11", "ACHIEVEMENT_ID_11");
-		achievements.Add ("12", "ACHIEVEMENT_ID_12");
-		achievements.Add ("13", "ACHIEVEMENT_ID_13");
-		achievements.Add ("14", "ACHIEVEMENT_ID_14");
+		achievements.Add ("1", GPGSIds.achievement_10_x_10_simple);
+		achievements.Add ("2", GPGSIds.achievement_10_x_10_middle);
+		achievements.Add ("3", GPGSIds.achievement_10_x_10_hard);
+		achievements.Add ("4", GPGSIds.achievement_12_x_12_simple);
+		achievements.Add ("5", GPGSIds.achievement_12_x_12_middle);
+		achievements.Add ("6", GPGSIds.achievement_12_x_12_hard);
+		achievements.Add ("7", GPGSIds.achievement_15_x_15_simple);
+		achievements.Add ("8", GPGSIds.achievement_15_x_15_middle);
+		achievements.Add ("9", GPGSIds.achievement_15_x_15_hard);
+		achievements.Add ("10", GPGSIds.achievement_10_minutes_playtime);
+		achievements.Add ("11", GPGSIds.achievement_30_minutes_playtime);
+		achievements.Add ("12", GPGSIds.achievement_60_minutes_playtime);
+		achievements.Add ("13", GPGSIds.achievement_5_game_overs);
+		achievements.Add ("14", GPGSIds.achievement_15_game_overs);
 
 		// Keys are "1" to "9"; reportScore throws for any other name.
 		scores = new Dictionary<string, string>();
-		scores.Add ("1", "LEADERBOARD_ID_1");
-		scores.Add ("2", "LEADERBOARD_ID_2");
-		scores.Add ("3", "LEADERBOARD_ID_3");
-		scores.Add ("4", "LEADERBOARD_ID_4");
-		scores.Add ("5", "LEADERBOARD_ID_5");
-		scores.Add ("6", "LEADERBOARD_ID_6");
-		scores.Add ("7", "LEADERBOARD_ID_7");
-		scores.Add ("8", "LEADERBOARD_ID_8");
-		scores.Add ("9", "LEADERBOARD_ID_9");
+		scores.Add ("1", GPGSIds.leaderboard_10_x_10_simple);
+		scores.Add ("2", GPGSIds.leaderboard_10_x_10_middle);
+		scores.Add ("3", GPGSIds.leaderboard_10_x_10_hard);
+		scores.Add ("4", GPGSIds.leaderboard_12_x_12_simple);
+		scores.Add ("5", GPGSIds.leaderboard_12_x_12_middle);
+		scores.Add ("6", GPGSIds.leaderboard_12_x_12_hard);
+		scores.Add ("7", GPGSIds.leaderboard_15_x_15_simple);
+		scores.Add ("8", GPGSIds.leaderboard_15_x_15_middle);
+		scores.Add ("9", GPGSIds.leaderboard_15_x_15_hard);
 
 		// Sign-in is asynchronous, and its result is only logged; later reports do not wait for
 		// it.

@@ -399,7 +399,7 @@ public class TutorialScript : MonoBehaviour
 		GameObject a = GameObject.CreatePrimitive (PrimitiveType.Cube);
 		a.transform.SetParent (wrapper.transform);
 		a.transform.localPosition = Vector3.zero;
-		a.AddComponent<CameraControl>();
+		a.AddComponent<CameraControlTutorial>();
 		a.GetComponent<MeshRenderer> ().material.color = Color.black;
 		// The black core's edge length for size 3 is 1.16 * 3 - 1 = 2.48.
 		float s = (1.16f * size - 1) + 0;
