@@ -91,6 +91,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
+		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+
 		/// <summary>The first active object of exactly that name, or null.</summary>
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
