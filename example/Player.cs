@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -143,7 +144,7 @@ public class Player
 			ShowControls(child.gameObject, indent + "  ");
 	}
 
-	/// <summary>The object's place and the public fields of each of its scripts, as the inspector shows them.</summary>
+	/// <summary>The object's place, and the public fields and properties of each of its components, as the inspector shows them.</summary>
 	void Inspect(GameObject o)
 	{
 		if (o == null) {
@@ -151,8 +152,12 @@ public class Player
 			return;
 		}
 		output.WriteLine(o.name + " position " + o.transform.position + " rotation " + o.transform.rotation);
-		foreach (MonoBehaviour script in o.GetComponents<MonoBehaviour>())
-			output.WriteLine("  " + script.GetType().Name + ": " + string.Join(", ", script.GetType().GetFields().Select(field => field.Name + "=" + Format(field.GetValue(script)))));
+		foreach (Component c in o.GetComponents<Component>().Where(c => !(c is Transform))) {
+			var members = c.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+				.Select(m => m is FieldInfo f ? (m.Name, f.GetValue(c)) : m is PropertyInfo p ? (m.Name, p.GetValue(c)) : (null, null))
+				.Where(m => m.Name != null);
+			output.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", members.Select(m => m.Name + "=" + Format(m.Item2))));
+		}
 	}
 
 	static string Format(object value)

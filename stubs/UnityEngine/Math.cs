@@ -44,6 +44,8 @@ namespace UnityEngine
 			t = Mathf.Clamp(t, 0, 1);
 			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
 		}
+
+		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Quaternion
