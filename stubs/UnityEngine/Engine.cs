@@ -17,7 +17,7 @@ namespace UnityEngine
 		public const float frameTime = 1 / 60f;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly List<Object> destroyed = new List<Object>();
+		internal static readonly List<Object> toDestroy = new List<Object>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, float wait, int frame)> coroutines = new List<(MonoBehaviour, IEnumerator, float, int)>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -36,7 +36,7 @@ namespace UnityEngine
 		{
 			objects.Clear();
 			coroutines.Clear();
-			destroyed.Clear();
+			toDestroy.Clear();
 			quit = false;
 			Time.timeScale = 1;
 			Load(scene);
@@ -99,9 +99,9 @@ namespace UnityEngine
 			RunCoroutines();
 			SendDrag();
 			Input.EndFrame();
-			foreach (Object o in destroyed.ToList())
+			foreach (Object o in toDestroy.ToList())
 				Destroy(o);
-			destroyed.Clear();
+			toDestroy.Clear();
 			if (sceneToLoad != null) {
 				string scene = sceneToLoad;
 				sceneToLoad = null;
