@@ -70,6 +70,8 @@ public class JobTests : Game
 		Assert.Equal(0, PlayerPrefs.GetInt("Music"));
 		Run("click Back", "click Start");
 		Assert.False(Find<AudioSource>("Main Camera").isPlaying);
+		Run("click PauseButton", "click PauseSettings", "toggle Music", "click Back", "click Continue");
+		Assert.True(Find<AudioSource>("Main Camera").isPlaying);
 		Tap(Tiles().First(t => t.z == 1 && !t.isMine));
 		Tap(Tiles().First(t => t.z == 1 && t.isMine));
 		Assert.False(Find<AudioSource>("Hit").isPlaying);

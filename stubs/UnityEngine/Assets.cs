@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; }
 
-		public void Pause() { paused = isPlaying; isPlaying = false; }
+		public void Pause() { paused |= isPlaying; isPlaying = false; }
 
 		public void UnPause() { isPlaying |= paused; paused = false; }
 	}
