@@ -27,19 +27,32 @@ public class Player
 	{
 		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string name = command.Substring(command.IndexOf(' ') + 1).Trim();
+		try {
+			Play(words, name);
+		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
+			output.WriteLine(usage);
+		}
+		Engine.Frame();
+		return !Engine.quit;
+	}
+
+	const string usage = "commands: click NAME, toggle NAME, slide NAME VALUE, tap X Y Z, drag DX DY, move X Y, wait SECONDS, show, inspect NAME";
+
+	void Play(string[] words, string name)
+	{
 		switch (words.FirstOrDefault()) {
 		case "click":
-			Press(Shown<Button>(name), new Vector3(0, 0, 0), b => b.onClick.Invoke());
+			Press(Shown<Button>(name), Vector3.zero, b => b.onClick.Invoke());
 			break;
 		case "toggle":
-			Press(Shown<Toggle>(name), new Vector3(0, 0, 0), t => t.isOn = !t.isOn);
+			Press(Shown<Toggle>(name), Vector3.zero, t => t.isOn = !t.isOn);
 			break;
 		case "slide":
-			Shown<Slider>(words[1]).value = float.Parse(words[2]);
+			Press(Shown<Slider>(words[1]), Vector3.zero, s => s.value = float.Parse(words[2]));
 			break;
 		case "tap":
 			GameObject tile = GameObject.Find("CubeX" + words[1] + "Y" + words[2] + "Z" + words[3]);
-			Press(tile, UnityEngine.Camera.main.WorldToScreenPoint(tile.transform.position), t => { });
+			Press(tile, tile == null ? Vector3.zero : Camera.main.WorldToScreenPoint(tile.transform.position), t => { });
 			break;
 		case "drag":
 			Drag(float.Parse(words[1]), float.Parse(words[2]));
@@ -58,11 +71,9 @@ public class Player
 			Inspect(GameObject.Find(name));
 			break;
 		default:
-			output.WriteLine("commands: click NAME, toggle NAME, slide NAME VALUE, tap X Y Z, drag DX DY, move X Y, wait SECONDS, show, inspect NAME");
+			output.WriteLine(usage);
 			break;
 		}
-		Engine.Frame();
-		return !Engine.quit;
 	}
 
 	T Shown<T>(string name)
@@ -110,8 +121,8 @@ public class Player
 	{
 		output.WriteLine("scene " + Application.loadedLevelName);
 		ShowControls(GameObject.Find("Canvas"), "");
-		output.WriteLine("music " + (GameObject.Find("Main Camera").GetComponent<AudioSource>().isPlaying ? "playing" : "paused"));
 		GameObject camera = GameObject.Find("Main Camera");
+		output.WriteLine("music " + (camera.GetComponent<AudioSource>().isPlaying ? "playing" : "paused"));
 		dynamic script = (MonoBehaviour)camera.GetComponent<MainScript>() ?? camera.GetComponent<TutorialScript>();
 		if (script == null)
 			return;
