@@ -81,7 +81,6 @@ namespace UnityEngine
 		public static float GetFloat(string key) => values.TryGetValue(key, out float v) ? v : 0;
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static void DeleteAll() { values.Clear(); }
 
 		public static void Save()
 		{
