@@ -17,7 +17,7 @@ namespace UnityEngine
 		public const float frameTime = 1 / 60f;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly List<Object> toDestroy = new List<Object>();
+		internal static readonly List<GameObject> toDestroy = new List<GameObject>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, float wait, int frame)> coroutines = new List<(MonoBehaviour, IEnumerator, float, int)>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -99,7 +99,7 @@ namespace UnityEngine
 			RunCoroutines();
 			SendDrag();
 			Input.EndFrame();
-			foreach (Object o in toDestroy.ToList())
+			foreach (GameObject o in toDestroy.ToList())
 				Destroy(o);
 			toDestroy.Clear();
 			if (sceneToLoad != null) {
@@ -109,14 +109,8 @@ namespace UnityEngine
 			}
 		}
 
-		static void Destroy(Object o)
+		static void Destroy(GameObject g)
 		{
-			if (o is Component c) {
-				c.gameObject.components.Remove(c);
-				c.destroyed = true;
-				return;
-			}
-			var g = (GameObject)o;
 			foreach (Transform child in g.transform)
 				Destroy(child.gameObject);
 			g.transform.Attach(null);

@@ -38,7 +38,7 @@ namespace UnityEngine
 			return clone;
 		}
 
-		public static void Destroy(Object obj) { Engine.toDestroy.Add(obj); }
+		public static void Destroy(Object obj) { Engine.toDestroy.Add((GameObject)obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
