@@ -224,7 +224,7 @@ public class TutorialScript : MonoBehaviour
 							// A nonzero sideOfCube keeps only neighbours that share that tile's x,
 							// y or z. The mine at (2,2,1) gets 3, so only z = 1 tiles count it.
 							// Type 0 accepts every overlapping tile.
-							if ((x == 1 || x == size) && (y == 2 || y == size - 1) && z != 1 && z != 6)
+							if ((x == 1 || x == size) && (y == 2 || y == size - 1) && z != 1 && z != size)
 								sideOfCube = 1;
 							else if ((x == 1 || x == size) && (z == 2 || z == size - 1) && y != 1 && y != size)
 								sideOfCube = 1;
@@ -279,7 +279,7 @@ public class TutorialScript : MonoBehaviour
 							}
 						} else if (cube != null) { //jeżeli nie jest to mina
 							int sideOfCube;
-							if ((x == 1 || x == size) && (y == 2 || y == size - 1) && z != 1 && z != 6)
+							if ((x == 1 || x == size) && (y == 2 || y == size - 1) && z != 1 && z != size)
 								sideOfCube = 1;
 							else if ((x == 1 || x == size) && (z == 2 || z == size - 1) && y != 1 && y != size)
 								sideOfCube = 1;

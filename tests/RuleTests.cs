@@ -15,6 +15,11 @@ public class RuleTests : Game
 		Assert.Equal(1, TutorialTile(1, 2, 1).countMines);
 		Assert.Equal(0, TutorialTile(1, 2, 2).countMines);
 		Assert.Equal((0, 8), (TutorialTile(2, 1, 2).countMines, TutorialTile(2, 1, 2).countFields));
+		// The back face's centre counts its edge neighbours (1,2,3) and (3,2,3) too.
+		var back = TutorialTile(2, 2, 3);
+		Assert.Equal((0, 8), (back.countMines, back.countFields));
+		Assert.Contains(TutorialTile(1, 2, 3).gameObject, back.nextToField.Take(8));
+		Assert.Contains(TutorialTile(3, 2, 3).gameObject, back.nextToField.Take(8));
 
 		Restart();
 		Run("click Start");
