@@ -228,6 +228,9 @@ public class CubePropeteries : MonoBehaviour {
 			}
 		
 
+			// Counts above 5 have no prefab, so the cube shows no indicator.
+			if(minesIndicator == null)
+				return;
 			minesIndicator.transform.SetParent(this.gameObject.transform);
 			minesIndicator.transform.position = this.gameObject.transform.position;
 			// The indicator sits at the cube's centre, turned to face the outward direction.

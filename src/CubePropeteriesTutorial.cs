@@ -245,6 +245,11 @@ public class CubePropeteriesTutorial : MonoBehaviour {
 				//5 мин закончилось
 			}
 
+			// Counts above 5 have no prefab, so the cube shows no indicator.
+			if (minesIndicator == null)
+			{
+				return;
+			}
 			minesIndicator.transform.SetParent (gameObject.transform);
 			minesIndicator.transform.position = gameObject.transform.position;
 			minesIndicator.transform.localRotation = Quaternion.LookRotation (direction);

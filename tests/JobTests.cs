@@ -90,6 +90,13 @@ public class JobTests : Game
 		Assert.Equal(before.z - 1, tile.transform.position.z, 3);
 		Assert.Equal(tile.countMines + (tile.countMines == 1 ? "Mine" : "Mines") + "(Clone)", tile.transform.Cast<Transform>().Single().gameObject.name);
 		Assert.True(Find<AudioSource>("Hit").isPlaying);
+
+		// Six neighbouring mines have no indicator prefab: the tile opens without one.
+		CubePropeteries crowded = Tiles().First(t => t.z == 1 && t.x > 1 && t.y > 1 && t.x < 12 && t.y < 12 && !t.isMine && !t.isOpen && t.countMines > 0);
+		crowded.countMines = 6;
+		Tap(crowded);
+		Assert.True(crowded.isOpen);
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	[Fact]
