@@ -53,7 +53,7 @@ public class MainScript : MonoBehaviour {
 
 	}
 	void FixedUpdate(){
-		time += Time.fixedTime/1000;
+		time += Time.fixedDeltaTime;
 	}
 	void Update(){
 
@@ -262,7 +262,7 @@ public class MainScript : MonoBehaviour {
 	}
 	public void bigBoom(){
 		PlayerPrefs.SetInt ("GameOvers",PlayerPrefs.GetInt ("GameOvers")+1);
-		int seconds = (int)GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().seconds/60 + GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().minutes;
+		float seconds = GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().seconds/60 + GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().minutes;
 		PlayerPrefs.SetFloat ("PlayedMinutes", seconds+PlayerPrefs.GetFloat ("PlayedMinutes"));
 
 		gameOver.SetActive (true);
@@ -296,7 +296,7 @@ public class MainScript : MonoBehaviour {
 		GameObject.Find ("SdkboxPlay").GetComponent<ManageScores> ().reportScore (getCurrentLeaderboard (), totalSeconds);
 		GameObject.Find ("SdkboxPlay").GetComponent<ManageScores> ().reportAchievement (getCurrentLeaderboard ());
 		GameObject.Find ("TimeText").GetComponent<Text> ().text = totalSeconds.ToString () + " sec";
-		PlayerPrefs.SetFloat ("PlayedMinutes", (totalSeconds / 60)+PlayerPrefs.GetFloat ("PlayedMinutes"));
+		PlayerPrefs.SetFloat ("PlayedMinutes", (totalSeconds / 60f)+PlayerPrefs.GetFloat ("PlayedMinutes"));
 		checkForAchievement ();
 
 	}

@@ -61,7 +61,7 @@ public class TutorialScript : MonoBehaviour
 	}
 
 	void FixedUpdate(){
-		time += Time.fixedTime/1000;
+		time += Time.fixedDeltaTime;
 	}
 
 

@@ -129,7 +129,7 @@ public class JobTests : Game
 		Assert.InRange(seconds, 120, 179);
 		Assert.Contains("score " + seconds + " reported to " + GPGSIds.leaderboard_12_x_12_middle, output.ToString());
 		Assert.Contains("progress 100 reported to " + GPGSIds.achievement_12_x_12_middle, output.ToString());
-		Assert.Equal(2, PlayerPrefs.GetFloat("PlayedMinutes"));
+		Assert.Equal(seconds / 60f, PlayerPrefs.GetFloat("PlayedMinutes"), 3);
 	}
 
 	[Fact]
