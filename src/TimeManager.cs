@@ -18,10 +18,10 @@ public class TimeManager : MonoBehaviour {
 	void FixedUpdate () {
 		seconds = seconds + Time.fixedDeltaTime;
 		// Rolls over at 59.5 because "#." rounds to whole seconds, so 59.5 would otherwise show
-		// "60".
+		// "60". Taking off the whole minute starts the next one just under 0, which shows "00".
 		if (seconds >= 59.5f) {
 			minutes++;
-			seconds = 0;
+			seconds -= 60;
 		}
 		// "#." gives "" below 0.5 and one digit below 9.5: 0.3 shows "00", 7.2 shows "07".
 		string secs = seconds.ToString ("#.");
