@@ -160,39 +160,39 @@ public class MainScript : MonoBehaviour {
 			for (int y = 1; y <= size; y++) {
 				for (int z = 1; z <= size; z++) {
 					if ((x == 1) || (x == size) || (y == 1) || (y == size) || (z == 1) || (z == size)) {
-						// Lets analys opsition on cube
+						// Lets analys position on cube
 						GameObject currentCube = GameObject.Find("CubeX" + x.ToString () + "Y" + y.ToString () + "Z" + z.ToString ());
 						if(currentCube!=null && currentCube.GetComponent<CubePropeteries>().isMine) {
 							// Analys for "NEIGHBOURHOOD MINES"
-							int opsition; // 0-undefined,1-x,2-y,3-z
+							int sideOfCube; // 0-undefined,1-x,2-y,3-z
 
 							if ((x == 1 || x == size) && (y == 2 || y == size - 1) && (z != 1 && z != size)) {
-								opsition = 1;
+								sideOfCube = 1;
 							} else if ((x == 1 || x == size) && (z == 2 || z == size - 1) && (y != 1 && y != size)) {
-								opsition = 1;
+								sideOfCube = 1;
 							} else if ((y == 1 || y == size) && (x == 2 || x == size - 1) && (z != 1 && z != size)) {
-								opsition = 2;
+								sideOfCube = 2;
 							} else if ((y == 1 || y == size) && (z == 2 || z == size - 1) && (x != 1 && x != size)) {
-								opsition = 2;
+								sideOfCube = 2;
 							} else if ((z == 1 || z == size) && (y == 2 || y == size - 1) && (x != 1 && x != size)) {
-								opsition = 3;
+								sideOfCube = 3;
 							} else if ((z == 1 || z == size) && (x == 2 || x == size - 1) && (y != 1 && y != size)) {
-								opsition = 3;
+								sideOfCube = 3;
 							} else {
-								opsition = 0;
+								sideOfCube = 0;
 							}
 
 							Collider[] hitColliders = Physics.OverlapSphere (currentCube.transform.position, 1f);
 							foreach (Collider hit in hitColliders) {
 								if (hit.gameObject.tag == "Field" && hit.gameObject.GetComponent<CubePropeteries>().isMine==false) {
 									bool result = false;
-									if (opsition==0) {
+									if (sideOfCube==0) {
 										result = !result;
-									} else if(opsition==1 && hit.gameObject.GetComponent<CubePropeteries> ().x == currentCube.GetComponent<CubePropeteries> ().x) {
+									} else if(sideOfCube==1 && hit.gameObject.GetComponent<CubePropeteries> ().x == currentCube.GetComponent<CubePropeteries> ().x) {
 										result = !result;
-									}else if(opsition==2 && hit.gameObject.GetComponent<CubePropeteries> ().y == currentCube.GetComponent<CubePropeteries> ().y) {
+									}else if(sideOfCube==2 && hit.gameObject.GetComponent<CubePropeteries> ().y == currentCube.GetComponent<CubePropeteries> ().y) {
 										result = !result;
-									}else if(opsition==3 && hit.gameObject.GetComponent<CubePropeteries> ().z == currentCube.GetComponent<CubePropeteries> ().z) {
+									}else if(sideOfCube==3 && hit.gameObject.GetComponent<CubePropeteries> ().z == currentCube.GetComponent<CubePropeteries> ().z) {
 										result = !result;
 									}
 
@@ -211,34 +211,34 @@ public class MainScript : MonoBehaviour {
 							}
 						} else if (currentCube != null) {
 							// Analys for "NEIGHBOURHOOD FIELDS"
-							int opsition; // 0-undefined,1-x,2-y,3-z
+							int sideOfCube; // 0-undefined,1-x,2-y,3-z
 							if ((x == 1 || x == size) && (y == 2 || y == size - 1) && (z != 1 && z != size)) {
-								opsition = 1;
+								sideOfCube = 1;
 							} else if ((x == 1 || x == size) && (z == 2 || z == size - 1) && (y != 1 && y != size)) {
-								opsition = 1;
+								sideOfCube = 1;
 							} else if ((y == 1 || y == size) && (x == 2 || x == size - 1) && (z != 1 && z != size)) {
-								opsition = 2;
+								sideOfCube = 2;
 							} else if ((y == 1 || y == size) && (z == 2 || z == size - 1) && (x != 1 && x != size)) {
-								opsition = 2;
+								sideOfCube = 2;
 							} else if ((z == 1 || z == size) && (y == 2 || y == size - 1) && (x != 1 && x != size)) {
-								opsition = 3;
+								sideOfCube = 3;
 							} else if ((z == 1 || z == size) && (x == 2 || x == size - 1) && (y != 1 && y != size)) {
-								opsition = 3;
+								sideOfCube = 3;
 							} else {
-								opsition = 0;
+								sideOfCube = 0;
 							}
 
 							Collider[] hitColliders = Physics.OverlapSphere (currentCube.transform.position, 1f);
 							foreach (Collider hit in hitColliders) {
 								if (hit.gameObject.tag == "Field") {
 									bool result = false;
-									if (opsition==0) {
+									if (sideOfCube==0) {
 										result = true;
-									} else if(opsition==1 && hit.gameObject.GetComponent<CubePropeteries> ().x == currentCube.GetComponent<CubePropeteries> ().x) {
+									} else if(sideOfCube==1 && hit.gameObject.GetComponent<CubePropeteries> ().x == currentCube.GetComponent<CubePropeteries> ().x) {
 										result = true;
-									}else if(opsition==2 && hit.gameObject.GetComponent<CubePropeteries> ().y == currentCube.GetComponent<CubePropeteries> ().y) {
+									}else if(sideOfCube==2 && hit.gameObject.GetComponent<CubePropeteries> ().y == currentCube.GetComponent<CubePropeteries> ().y) {
 										result = true;
-									}else if(opsition==3 && hit.gameObject.GetComponent<CubePropeteries> ().z == currentCube.GetComponent<CubePropeteries> ().z) {
+									}else if(sideOfCube==3 && hit.gameObject.GetComponent<CubePropeteries> ().z == currentCube.GetComponent<CubePropeteries> ().z) {
 										result = true;
 									}
 									if (result) {
