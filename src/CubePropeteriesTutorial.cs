@@ -10,19 +10,19 @@ public static class GO_Extensions {
 	static public void CenterOnChildred(this Transform aParent) {
 		// The children are copied to a list first because detaching them below changes the live
 		// child enumeration.
-		var marr = aParent.Cast<Transform>().ToList();
+		var children = aParent.Cast<Transform>().ToList();
 		var pos = Vector3.zero;
-		for (int i = 0; i < marr.Count; i++) {
-			pos += marr[i].position;
+		for (int i = 0; i < children.Count; i++) {
+			pos += children[i].position;
 			// Children are detached so that moving the parent does not drag them along. They are
 			// reattached afterwards with their world positions unchanged.
-			marr[i].parent = null;
+			children[i].parent = null;
 		}
 		// With no children this is 0/0, so the position becomes NaN.
-		pos /= (float)marr.Count;
+		pos /= (float)children.Count;
 		aParent.position = pos;
-		for (int i = 0; i < marr.Count; i++) {
-			marr[i].parent = aParent;
+		for (int i = 0; i < children.Count; i++) {
+			children[i].parent = aParent;
 		}
 	}
 	
@@ -288,12 +288,12 @@ public class CubePropeteriesTutorial : MonoBehaviour {
 
 	public void openNextToFields()
 	{
-		foreach (GameObject gm in nextToField)
+		foreach (GameObject field in nextToField)
 		{
-			if (gm != null) {
+			if (field != null) {
 				// Mines and open cubes are skipped so that the cascade never reaches bigBoom.
-				if (!gm.GetComponent<CubePropeteriesTutorial> ().isOpen && !gm.GetComponent<CubePropeteriesTutorial> ().isMine) {
-					gm.GetComponent<CubePropeteriesTutorial> ().open ();
+				if (!field.GetComponent<CubePropeteriesTutorial> ().isOpen && !field.GetComponent<CubePropeteriesTutorial> ().isMine) {
+					field.GetComponent<CubePropeteriesTutorial> ().open ();
 				}
 			}
 		}

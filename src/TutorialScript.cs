@@ -168,37 +168,37 @@ public class TutorialScript : MonoBehaviour
 			for (int y = 1; y <= size; ++y) {
 				for (int z = 1; z <= size; ++z) {
 					if (x == 1 || x == size || y == 1 || y == size || z == 1 || z == size) {
-						GameObject a = GameObject.CreatePrimitive (PrimitiveType.Cube); {
-							a.transform.SetParent (wrapper.transform);
+						GameObject cube = GameObject.CreatePrimitive (PrimitiveType.Cube); {
+							cube.transform.SetParent (wrapper.transform);
 							// analysingCubes and bigBoom find tiles by this exact name format.
-							a.name = "CubeX" + x.ToString () + "Y" + y.ToString () + "Z" + z.ToString ();
-							a.transform.position = new Vector3 ((x - S) * 1.2f, (y - S) * 1.2f, (z - S) * 1.2f);
-							a.GetComponent<Renderer> ().material = Resources.Load ("tile5", typeof(Material)) as Material;
-							a.AddComponent<CubePropeteriesTutorial> ();
-							a.GetComponent<CubePropeteriesTutorial> ().isMarked = false;
-							a.GetComponent<CubePropeteriesTutorial> ().x = x;
-							a.GetComponent<CubePropeteriesTutorial> ().y = y;
-							a.GetComponent<CubePropeteriesTutorial> ().z = z;
-							a.GetComponent<CubePropeteriesTutorial> ().countMines = 0;
-							a.GetComponent<CubePropeteriesTutorial> ().countFields = 0;
-							a.AddComponent<CameraControlTutorial> ();
+							cube.name = "CubeX" + x.ToString () + "Y" + y.ToString () + "Z" + z.ToString ();
+							cube.transform.position = new Vector3 ((x - S) * 1.2f, (y - S) * 1.2f, (z - S) * 1.2f);
+							cube.GetComponent<Renderer> ().material = Resources.Load ("tile5", typeof(Material)) as Material;
+							cube.AddComponent<CubePropeteriesTutorial> ();
+							cube.GetComponent<CubePropeteriesTutorial> ().isMarked = false;
+							cube.GetComponent<CubePropeteriesTutorial> ().x = x;
+							cube.GetComponent<CubePropeteriesTutorial> ().y = y;
+							cube.GetComponent<CubePropeteriesTutorial> ().z = z;
+							cube.GetComponent<CubePropeteriesTutorial> ().countMines = 0;
+							cube.GetComponent<CubePropeteriesTutorial> ().countFields = 0;
+							cube.AddComponent<CameraControlTutorial> ();
 							// These lengths cap how many neighbouring mines (8) and tiles (9)
 							// analysingCubes can record per tile.
-							a.GetComponent<CubePropeteriesTutorial> ().mines = new GameObject[8];
-							a.GetComponent<CubePropeteriesTutorial> ().nextToField = new GameObject[9];
-							a.tag = "Field";
-							a.AddComponent<SphereCollider> ();
-							a.GetComponent<BoxCollider> ().isTrigger = true;
+							cube.GetComponent<CubePropeteriesTutorial> ().mines = new GameObject[8];
+							cube.GetComponent<CubePropeteriesTutorial> ().nextToField = new GameObject[9];
+							cube.tag = "Field";
+							cube.AddComponent<SphereCollider> ();
+							cube.GetComponent<BoxCollider> ().isTrigger = true;
 							// A kinematic body keeps the tile still until bigBoom turns
 							// isKinematic off.
-							a.AddComponent<Rigidbody> ();
-							a.GetComponent<Rigidbody> ().isKinematic = true;
+							cube.AddComponent<Rigidbody> ();
+							cube.GetComponent<Rigidbody> ().isKinematic = true;
 							// The only mine is at (2,2,1), the centre tile of the z = 1 face.
-							if (a.GetComponent<CubePropeteriesTutorial> ().x == 2 && a.GetComponent<CubePropeteriesTutorial> ().y == 2 && a.GetComponent<CubePropeteriesTutorial> ().z == 1) {
-								a.GetComponent<CubePropeteriesTutorial> ().isMine = true;
+							if (cube.GetComponent<CubePropeteriesTutorial> ().x == 2 && cube.GetComponent<CubePropeteriesTutorial> ().y == 2 && cube.GetComponent<CubePropeteriesTutorial> ().z == 1) {
+								cube.GetComponent<CubePropeteriesTutorial> ().isMine = true;
 								countMines++;
 							} else {
-								a.GetComponent<CubePropeteriesTutorial> ().isMine = false;
+								cube.GetComponent<CubePropeteriesTutorial> ().isMine = false;
 							}
 						}
 					}
@@ -251,23 +251,23 @@ public class TutorialScript : MonoBehaviour
 										// The neighbour qualifies only if it passes the side
 										// filter and has not already recorded this mine, so each
 										// mine is counted once per neighbour.
-										bool ww = false;
+										bool result = false;
 										if (sideOfCube == 0) {
-											ww = !ww;
+											result = !result;
 										} else if (sideOfCube == 1 && col.gameObject.GetComponent<CubePropeteriesTutorial> ().x == cube.GetComponent<CubePropeteriesTutorial> ().x)
-											ww = !ww;
+											result = !result;
 										else if (sideOfCube == 2 && col.gameObject.GetComponent<CubePropeteriesTutorial> ().y == cube.GetComponent<CubePropeteriesTutorial> ().y)
-											ww = !ww;
+											result = !result;
 										else if (sideOfCube == 3 && col.gameObject.GetComponent<CubePropeteriesTutorial> ().z == cube.GetComponent<CubePropeteriesTutorial> ().z)
-											ww = !ww;
+											result = !result;
 
-										if (ww) {
-											foreach (GameObject ge in col.gameObject.GetComponent<CubePropeteriesTutorial> ().mines) {
-												if (ge == cube) {
-													ww = false;
+										if (result) {
+											foreach (GameObject currentMine in col.gameObject.GetComponent<CubePropeteriesTutorial> ().mines) {
+												if (currentMine == cube) {
+													result = false;
 												}
 											}
-											if (ww) {
+											if (result) {
 												// The neighbour's current countMines is the next
 												// free index. It is read before addOneMine runs.
 												col.gameObject.GetComponent<CubePropeteriesTutorial> ().mines [col.gameObject.GetComponent<CubePropeteriesTutorial> ().countMines] = cube;
@@ -303,26 +303,26 @@ public class TutorialScript : MonoBehaviour
 							foreach (Collider col in hitColliders) {
 								if (col.gameObject.tag == "Field") {
 									{
-										bool w = false;
+										bool result = false;
 										if (sideOfCube == 0) {
-											w = true;
+											result = true;
 										} else if (sideOfCube == 1 && col.gameObject.GetComponent<CubePropeteriesTutorial> ().x == cube.GetComponent<CubePropeteriesTutorial> ().x)
-											w = true;
+											result = true;
 										else if (sideOfCube == 2 && col.gameObject.GetComponent<CubePropeteriesTutorial> ().y == cube.GetComponent<CubePropeteriesTutorial> ().y)
-											w = true;
+											result = true;
 										else if (sideOfCube == 3 && col.gameObject.GetComponent<CubePropeteriesTutorial> ().z == cube.GetComponent<CubePropeteriesTutorial> ().z)
-											w = true;
+											result = true;
 
-										if (w) {
-											foreach (GameObject ge in col.gameObject.GetComponent<CubePropeteriesTutorial> ().nextToField) {
+										if (result) {
+											foreach (GameObject currentNextToField in col.gameObject.GetComponent<CubePropeteriesTutorial> ().nextToField) {
 												// OverlapSphere also returns the tile's own
 												// collider, so a tile never lists itself. Tiles
 												// already listed are skipped.
-												if (ge == cube || col.gameObject == cube) {
-													w = false;
+												if (currentNextToField == cube || col.gameObject == cube) {
+													result = false;
 												}
 											}
-											if (w) {
+											if (result) {
 												col.gameObject.GetComponent<CubePropeteriesTutorial> ().nextToField [col.gameObject.GetComponent<CubePropeteriesTutorial> ().countFields] = cube;
 												col.gameObject.GetComponent<CubePropeteriesTutorial> ().countFields++;
 											}
@@ -355,13 +355,13 @@ public class TutorialScript : MonoBehaviour
 				for (int z = 1; z <= size; ++z) {
 					// The loop covers the whole size³ grid, and interior cells have no tile, hence
 					// the null check.
-					GameObject a = GameObject.Find ("CubeX" + x.ToString () + "Y" + y.ToString () + "Z" + z.ToString ()); {
-						if (a != null) {
+					GameObject currentGo = GameObject.Find ("CubeX" + x.ToString () + "Y" + y.ToString () + "Z" + z.ToString ()); {
+						if (currentGo != null) {
 							// The body must be non-kinematic for the force to move it. The force
 							// is random in 100–1000, centred on the tile's direction point, radius
 							// 50.
-							a.GetComponent<Rigidbody> ().isKinematic = false;
-							a.GetComponent<Rigidbody> ().AddExplosionForce(UnityEngine.Random.Range(100f, 1000f), a.GetComponent<CubePropeteriesTutorial> ().direction, 50f);
+							currentGo.GetComponent<Rigidbody> ().isKinematic = false;
+							currentGo.GetComponent<Rigidbody> ().AddExplosionForce(UnityEngine.Random.Range(100f, 1000f), currentGo.GetComponent<CubePropeteriesTutorial> ().direction, 50f);
 						}
 					}
 				}
@@ -396,15 +396,15 @@ public class TutorialScript : MonoBehaviour
 		GO_Extensions.CenterOnChildred(wrapper.transform);
 		GameObject.Find ("Light").transform.position = wrapper.transform.position;
 		GameObject.Find ("Main Camera").transform.LookAt (wrapper.transform);
-		GameObject a = GameObject.CreatePrimitive (PrimitiveType.Cube);
-		a.transform.SetParent (wrapper.transform);
-		a.transform.localPosition = Vector3.zero;
-		a.AddComponent<CameraControlTutorial>();
-		a.GetComponent<MeshRenderer> ().material.color = Color.black;
+		GameObject middleCube = GameObject.CreatePrimitive (PrimitiveType.Cube);
+		middleCube.transform.SetParent (wrapper.transform);
+		middleCube.transform.localPosition = Vector3.zero;
+		middleCube.AddComponent<CameraControlTutorial>();
+		middleCube.GetComponent<MeshRenderer> ().material.color = Color.black;
 		// The black core's edge length for size 3 is 1.16 * 3 - 1 = 2.48.
 		float s = (1.16f * size - 1) + 0;
 		Vector3 scale = new Vector3 (s, s, s);
-		a.transform.localScale = scale;
+		middleCube.transform.localScale = scale;
 	}
 
 	private void applySettings(){
