@@ -19,7 +19,7 @@ public static class GO_Extensions {
 			children[i].parent = null;
 		}
 		// With no children this is 0/0, so the position becomes NaN.
-		pos /= (float)children.Count;
+		pos /= children.Count;
 		aParent.position = pos;
 		for (int i = 0; i < children.Count; i++) {
 			children[i].parent = aParent;

@@ -42,7 +42,7 @@ public class MainScript : MonoBehaviour {
 		if (wrapper!=null) {
 			Destroy (wrapper);
 		}
-		wrapper = Instantiate(GameObject.Find("WrapperExample")) as GameObject;
+		wrapper = Instantiate(GameObject.Find("WrapperExample"));
 		wrapper.AddComponent<CameraControl> ();
 
 		markMode=false;

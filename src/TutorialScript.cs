@@ -47,7 +47,7 @@ public class TutorialScript : MonoBehaviour
 
 		// Every tile is parented to this copy of "WrapperExample", and the black core is later
 		// centred on it.
-		wrapper = (GameObject)Instantiate(GameObject.Find("WrapperExample"));
+		wrapper = Instantiate(GameObject.Find("WrapperExample"));
 		wrapper.AddComponent<CameraControlTutorial> ();
 
 		markMode = false;
@@ -163,7 +163,7 @@ public class TutorialScript : MonoBehaviour
 	private void createAllCubes(){
 		// S is size/2 truncated. For size 3, S = 1, so the coordinates 1..3 land at 0, 1.2 and
 		// 2.4, and CenterOnChildred re-centres them later.
-		int S = (int)((float)size / 2);
+		int S = size / 2;
 		for (int x = 1; x <= size; ++x) {
 			for (int y = 1; y <= size; ++y) {
 				for (int z = 1; z <= size; ++z) {
@@ -382,7 +382,7 @@ public class TutorialScript : MonoBehaviour
 
 		// Minutes and seconds from TimeManager are turned into a total, e.g. 1 min 15 s shows "75
 		// sec".
-		int seconds = (int)GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().seconds + (int)GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().minutes * 60;
+		int seconds = (int)GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().seconds + GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().minutes * 60;
 		GameObject.Find ("TimeText").GetComponent<Text> ().text = seconds.ToString() + " sec";
 
 	}
@@ -402,7 +402,7 @@ public class TutorialScript : MonoBehaviour
 		middleCube.AddComponent<CameraControlTutorial>();
 		middleCube.GetComponent<MeshRenderer> ().material.color = Color.black;
 		// The black core's edge length for size 3 is 1.16 * 3 - 1 = 2.48.
-		float s = (1.16f * size - 1) + 0;
+		float s = 1.16f * size - 1;
 		Vector3 scale = new Vector3 (s, s, s);
 		middleCube.transform.localScale = scale;
 	}
