@@ -7,7 +7,7 @@ using System.Linq;
 
 public static class GO_Extensions {
 
-	static public void CenterOnChildred(this Transform aParent) {
+	static public void CenterOnChildren(this Transform aParent) {
 		// The children are copied to a list first because detaching them below changes the live
 		// child enumeration.
 		var children = aParent.Cast<Transform>().ToList();

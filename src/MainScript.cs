@@ -262,8 +262,8 @@ public class MainScript : MonoBehaviour {
 	}
 	public void bigBoom(){
 		PlayerPrefs.SetInt ("GameOvers",PlayerPrefs.GetInt ("GameOvers")+1);
-		float seconds = GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().seconds/60 + GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().minutes;
-		PlayerPrefs.SetFloat ("PlayedMinutes", seconds+PlayerPrefs.GetFloat ("PlayedMinutes"));
+		float minutes = GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().seconds/60 + GameObject.Find ("TimerLabel").GetComponent<TimeManager> ().minutes;
+		PlayerPrefs.SetFloat ("PlayedMinutes", minutes+PlayerPrefs.GetFloat ("PlayedMinutes"));
 
 		gameOver.SetActive (true);
 		GameObject.Find ("Canvas").GetComponent<ControlAds> ().showInterstitialwithDelay();
@@ -352,7 +352,7 @@ public class MainScript : MonoBehaviour {
 
 	}
 	void applySettingsForMainCube(){
-		GO_Extensions.CenterOnChildred(wrapper.transform);
+		GO_Extensions.CenterOnChildren(wrapper.transform);
 
 		// Apply settings for main cube
 		GameObject.Find("Light").transform.position=wrapper.transform.position;

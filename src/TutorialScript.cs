@@ -162,7 +162,7 @@ public class TutorialScript : MonoBehaviour
 	/// </summary>
 	private void createAllCubes(){
 		// S is size/2 truncated. For size 3, S = 1, so the coordinates 1..3 land at 0, 1.2 and
-		// 2.4, and CenterOnChildred re-centres them later.
+		// 2.4, and CenterOnChildren re-centres them later.
 		int S = size / 2;
 		for (int x = 1; x <= size; ++x) {
 			for (int y = 1; y <= size; ++y) {
@@ -393,7 +393,7 @@ public class TutorialScript : MonoBehaviour
 
 	private void applySettingsForMainCube(){
 		// Centre the wrapper first so that the light and camera use the centred position.
-		GO_Extensions.CenterOnChildred(wrapper.transform);
+		GO_Extensions.CenterOnChildren(wrapper.transform);
 		GameObject.Find ("Light").transform.position = wrapper.transform.position;
 		GameObject.Find ("Main Camera").transform.LookAt (wrapper.transform);
 		GameObject middleCube = GameObject.CreatePrimitive (PrimitiveType.Cube);
